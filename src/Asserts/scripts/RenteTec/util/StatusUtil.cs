@@ -1,0 +1,6 @@
+namespace Asserts.scripts.RenteTec.util
+{
+    public class StatusUtil
+    {
+    }
+}

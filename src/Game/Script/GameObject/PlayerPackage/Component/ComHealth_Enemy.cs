@@ -1,0 +1,12 @@
+using Game.Script.GameObject.Environmental;
+using Game.Script.Manager;
+using UnityEngine;
+using RenteTec.ui;
+
+namespace Game.Script.GameObject.PlayerPackage.Component {
+	/// <summary>
+	/// Enemy health uses the base behaviour unchanged.
+	/// </summary>
+	public class ComHealth_Enemy : ComHealth_Base {
+	}
+}

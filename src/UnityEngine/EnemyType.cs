@@ -1,0 +1,11 @@
+namespace UnityEngine
+{
+    /// <summary>
+    /// Enemy behaviour category.
+    /// </summary>
+    public enum EnemyType
+    {
+        NORMAL,
+        GUARD
+    }
+}

@@ -1,0 +1,11 @@
+namespace UnityStandardAssets.Vehicles.Car
+{
+    /// <summary>
+    /// Unit used for the displayed speed.
+    /// </summary>
+    internal enum SpeedType
+    {
+        MPH,
+        KPH
+    }
+}

@@ -1,7 +1,6 @@
 using System;
 using Game.Script.Util;
 using UnityEngine;
-using AttackType = Asserts.scripts.gameScript.gameObject.AttackType;
 using Object = UnityEngine.Object;
 
 namespace System

@@ -1,5 +1,4 @@
 using Asserts.scripts.gameScript.gameObject;
-using Asserts.scripts.GameUtils;
 using Asserts.scripts.RenteTec.util;
 using Game.Script.Config;
 using Game.Script.GameObject.PlayerPackage.Component;
@@ -10,9 +9,6 @@ using gameScript;
 using gameScript.manager;
 using UnityEngine;
 using RenteTec.extension;
-using RenteTec.postProcess.vision;
-using RenteTec.sound;
-using RenteTec.util;
 
 namespace UnityEngine {
     /// <summary>

@@ -16,9 +16,9 @@ namespace RenteTec.component
             get => transform.localEulerAngles.y;
             set
             {
-                // The delta is current minus target and is applied through Rotate in local space.
-                // For example, a current 30 and target 90 give -60, which turns to -30, not to 90.
-                var v = localRY - value;
+                // The delta is target minus current and is applied through Rotate in local space.
+                // For example, a current 30 and target 90 give 60, which turns to 90.
+                var v = value - localRY;
                 var v3 = new Vector3();
                 v3.y = v;
                 transform.Rotate(v3);
@@ -29,7 +29,7 @@ namespace RenteTec.component
             get => transform.localEulerAngles.x;
             set
             {
-                var v = localRX - value;
+                var v = value - localRX;
                 var v3 = new Vector3();
                 v3.x = v;
                 transform.Rotate(v3);
@@ -40,7 +40,7 @@ namespace RenteTec.component
             get => transform.localEulerAngles.z;
             set
             {
-                var v = localRZ - value;
+                var v = value - localRZ;
                 var v3 = new Vector3();
                 v3.z = v;
                 transform.Rotate(v3);

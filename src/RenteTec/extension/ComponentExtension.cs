@@ -9,12 +9,12 @@ namespace RenteTec.@extension
 {
     public static class ComponentExtension
     {
-        public static void addComponentEx<T>(this Behaviour component) where T:Component
+        public static void addComponentEx<T>(this Behaviour component) where T:UnityEngine.Component
         {
             component.gameObject.AddComponent<T>();
         }
 
-        public static T getComponentEx<T>(this Behaviour component) where T:Component
+        public static T getComponentEx<T>(this Behaviour component) where T:UnityEngine.Component
         {
             // A missing component is logged and pauses the editor, but null is still returned to
             // the caller.

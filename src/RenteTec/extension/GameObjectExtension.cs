@@ -12,12 +12,12 @@ namespace RenteTec.@extension{
            return pre;
         }
 
-        public static void addComponentEx<T>(this GameObject gameObject)where T:Component
+        public static void addComponentEx<T>(this GameObject gameObject)where T:UnityEngine.Component
         {
             gameObject.AddComponent<T>();
         }
 
-        public static T getComponentEx<T>(this GameObject gameObject) where T:Component
+        public static T getComponentEx<T>(this GameObject gameObject) where T:UnityEngine.Component
         {
             var find = gameObject.GetComponent<T>();
             if (find == null)

@@ -1,19 +1,13 @@
 using System.Collections.Generic;
-using Asserts.scripts.gameScript.entity;
 using Asserts.scripts.gameScript.gameObject;
 using Asserts.scripts.gameScript.manager;
-using Asserts.scripts.gameScript.skill;
 using Asserts.scripts.RenteTec.util;
 using DefaultNamespace;
 using Game.Script.Manager;
 using Game.Script.UI;
-using gameScript.bean;
-using UI;
 using UnityEngine;
 using RenteTec;
 using RenteTec.inherit;
-using util;
-using MessageBox = UI.MessageBox;
 
 namespace gameScript.manager
 {
@@ -229,6 +223,8 @@ namespace gameScript.manager
                 {
                     ((IDependMapData)i).initMapData(MapManager.mapData);
                 });
+                PlaneManager.createAirPlane();
+                EnemyManager.startCreateEnemy();
             }
             else
             {

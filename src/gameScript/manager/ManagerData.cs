@@ -7,7 +7,7 @@ namespace gameScript.manager
     /// </summary>
     public enum GameMode
     {
-        BATTLEGROUND, RUNNING
+        NORMAL, RUNNING
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ namespace gameScript.manager {
         public Player createGroundPlayer(Vector3 position) {
             if (player == null) {
                 // 切换UI
-                if (gameManager.gameMode == GameMode.FreedomMode) {
+                if (gameManager.gameMode == GameMode.NORMAL) {
                     gameManager.UiManager.getInGameUI().switchMode(Game.Script.UI.GameUIMode.Fight);
                 }
 

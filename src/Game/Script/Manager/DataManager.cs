@@ -4,7 +4,6 @@ using Game.Script.GameObject.Weapon.MachineGun;
 using Game.Script.GameObject.Weapon.OneShootGun;
 using gameScript.manager;
 using Path = UnityEngine.Path;
-using AttackType = Asserts.scripts.gameScript.gameObject.AttackType;
 
 namespace Game.Script.Manager
 {
@@ -80,11 +79,11 @@ namespace Game.Script.Manager
         };
 
         /// <summary>
-        /// Only one vehicle type exists, so randomVehicle always returns ZD2000.
+        /// Only one vehicle type exists, so randomVehicle always returns SportsCar.
         /// </summary>
         public readonly Asserts.scripts.gameScript.manager.VehicleType[] allVehicleType =
         {
-            Asserts.scripts.gameScript.manager.VehicleType.ZD2000
+            Asserts.scripts.gameScript.manager.VehicleType.SportsCar
         };
 
         /// <summary>

@@ -3,7 +3,6 @@ using Game.Script.GameObject;
 using Game.Script.UI.Debug;
 using gameScript.manager;
 using UnityEngine;
-using AttackType = Asserts.scripts.gameScript.gameObject.AttackType;
 
 namespace Game.Script.Manager
 {
@@ -118,7 +117,7 @@ namespace Game.Script.Manager
             // Kills the player as if stuck; reports handled even when not in game.
             if (str.StartsWith("dead"))
             {
-                if (gameManager.isInGame()) gameManager.PlayerManager.player.dead(DeadType.Stuck);
+                if (gameManager.isInGame()) gameManager.PlayerManager.player.dead(DeadType.Stuck, null);
                 return true;
             }
 

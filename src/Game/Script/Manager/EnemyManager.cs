@@ -8,7 +8,6 @@ using Asserts.scripts.gameScript.manager;
 using UnityEngine;
 using RenteTec.@extension;
 using Random = UnityEngine.Random;
-using AttackType = Asserts.scripts.gameScript.gameObject.AttackType;
 using DifficultyManager = gameScript.manager.DifficultyManager;
 using Enemy = UnityEngine.Enemy;
 using EnemyInAir = Game.Script.GameObject.EnemyPackage.EnemyInAir;

@@ -7,7 +7,6 @@ using Game.Script.GameObject.Environmental;
 using Game.Script.GameObject.Environmental.PickUp;
 using Game.Script.GameObject.Environmental.PickUp.vehicle;
 using Game.Script.GameObject.Weapon;
-using Game.Script.GameObject.Weapon.gun;
 using Game.Script.UI;
 using Game.Script.Util;
 using gameScript.manager;

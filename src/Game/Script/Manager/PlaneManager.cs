@@ -1,9 +1,9 @@
+using Asserts.scripts.gameScript.manager;
 using DefaultNamespace;
 using Game.Script.GameObject;
 using Game.Script.UI;
 using Game.Script.Util;
 using gameScript.manager;
-using UI;
 using UnityEngine;
 using RenteTec;
 using RenteTec.@extension;
@@ -52,7 +52,7 @@ namespace Game.Script.Manager
         /// </summary>
         private void planeBoom()
         {
-            if (gameManager.PlayerManager.playerState == PlayerState.InAir)
+            if (gameManager.PlayerManager.playerState == gameScript.manager.PlayerState.InAir)
             {
                 gameManager.loseGame();
             }

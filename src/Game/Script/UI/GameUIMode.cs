@@ -1,4 +1,3 @@
-using Asserts.scripts.gameScript.gameObject.gun;
 using Game.Script.GameObject;
 using Game.Script.GameObject.PlayerPackage;
 using Game.Script.GameObject.PlayerPackage.Component;

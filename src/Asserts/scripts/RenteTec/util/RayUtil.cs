@@ -60,7 +60,7 @@ namespace Asserts.scripts.RenteTec.util
         /// <summary>
         /// 从物体p1cast点p2，判断是否可以连通
         /// </summary>
-        public static bool canRayLink(Vector3 p1, Vector3 p2, Transform target, float length)
+        public static bool canRayLink(this Vector3 p1, Vector3 p2, Transform target, float length)
         {
             RaycastHit info;
             Vector3 normalized = (p2 - p1).normalized;

@@ -1,13 +1,10 @@
 using System;
-using Asserts.scripts.gameScript.gameObject.gun;
 using Asserts.scripts.gameScript.manager;
 using Game.Script.GameObject;
 using Game.Script.GameObject.PlayerPackage;
 using Game.Script.Manager;
 using Game.Script.Util;
 using UnityEngine;
-using UnityEngine.AI;
-using UnityEngine.Rendering;
 using UnityStandardAssets.Water;
 using Object = UnityEngine.Object;
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using gameScript.manager;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using AttackType = Asserts.scripts.gameScript.gameObject.AttackType;
 
 namespace Asserts.scripts.gameScript.manager
 {

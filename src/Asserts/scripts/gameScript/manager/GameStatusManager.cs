@@ -60,7 +60,7 @@ namespace Asserts.scripts.gameScript.manager
         }
 
         /// <summary>
-        /// obj1 is the killer and obj2 the victim. Combat and Gun deaths post a kill message. Bomb
+        /// obj1 is the killer and obj2 the victim. Combat and Gun deaths post a kill message. Drop
         /// and Stuck post a suicide message naming only the victim. Other causes record nothing,
         /// and nothing is recorded outside a match.
         /// </summary>
@@ -78,7 +78,7 @@ namespace Asserts.scripts.gameScript.manager
                         gameManager.UiManager.getInGameUI().killTip.setTip(obj2.showName);
                     }
                 }
-                else if (deadType == DeadType.Bomb || deadType == DeadType.Stuck)
+                else if (deadType == DeadType.Drop || deadType == DeadType.Stuck)
                 {
                     board.pushSuicideMsg(obj2);
                 }

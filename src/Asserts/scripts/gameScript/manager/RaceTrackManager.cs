@@ -1,6 +1,5 @@
 using System.Linq;
 using Asserts.scripts.gameScript.manager.RaceTrackBlock;
-using Game.Script.GameObject.Energy.Bean;
 using UnityEngine;
 
 namespace Asserts.scripts.gameScript.manager {

@@ -44,7 +44,7 @@ namespace Game.Script.UI.Status
         {
             recordRoot.removeAllChild();
             // Only fight mode builds the table; race mode hides the title and rank instead.
-            if (gameManager.gameMode == GameMode.FIGHT)
+            if (gameManager.gameMode == GameMode.NORMAL)
             {
                 var allGroundEntity = gameManager.allGroundEntity;
                 int showItemCount = Math.Min(showRecordCount, allGroundEntity.Count);
@@ -93,7 +93,7 @@ namespace Game.Script.UI.Status
 
         private void initResultText()
         {
-            if (gameManager.gameMode == GameMode.FIGHT)
+            if (gameManager.gameMode == GameMode.NORMAL)
             {
                 // Zero enemies left is a win; fewer than 10 left gets the near-win line.
                 if (gameManager.EnemyManager.restEnemy == 0)

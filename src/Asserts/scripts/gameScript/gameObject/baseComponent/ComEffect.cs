@@ -1,3 +1,4 @@
+using System;
 using Asserts.scripts.RenteTec.util;
 using Game.Script.Config;
 using Game.Script.Util;

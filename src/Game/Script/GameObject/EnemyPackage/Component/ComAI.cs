@@ -2,6 +2,7 @@ using Game.Script.GameObject.PlayerPackage.Component;
 using System.Collections.Generic;
 using Asserts.scripts.gameScript.gameObject;
 using Asserts.scripts.RenteTec.util;
+using gameScript.manager;
 using UnityEngine;
 
 namespace Game.Script.GameObject.EnemyPackage.Component {

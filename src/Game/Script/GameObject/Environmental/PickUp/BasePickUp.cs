@@ -6,7 +6,6 @@ using Game.Script.GameObject.PlayerPackage.PlayerState;
 using gameScript.manager;
 using UnityEngine;
 using RenteTec.extension;
-using RenteTec.util;
 
 namespace Game.Script.GameObject.Environmental.PickUp {
 	/// <summary>

@@ -4,7 +4,6 @@ using Game.Script.Util;
 using UnityEngine;
 using RenteTec.extension;
 using UnityStandardAssets.ImageEffects;
-using AssetBundle = UnityEngine.AssetBundle;
 
 namespace Game.Script.GameObject.PlayerPackage.Component
 {

@@ -1,7 +1,6 @@
 using Game.Script.GameObject.Environmental;
 using Game.Script.Manager;
 using UnityEngine;
-using RenteTec.ui;
 
 namespace Game.Script.GameObject.PlayerPackage.Component {
 	/// <summary>

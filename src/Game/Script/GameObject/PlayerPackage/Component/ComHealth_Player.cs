@@ -1,5 +1,6 @@
 using Game.Script.GameObject.BaseComponents;
 using Game.Script.GameObject.Weapon;
+using UnityEngine;
 
 namespace Game.Script.GameObject.PlayerPackage.Component
 {

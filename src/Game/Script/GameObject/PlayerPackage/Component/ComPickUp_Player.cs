@@ -91,7 +91,7 @@ namespace Game.Script.GameObject.PlayerPackage.Component
                 {
                     switch (gameManager.PickUpManager.pickUpType)
                     {
-                        case PickUpType.Slow:
+                        case PickUpType.WaitOpBar:
                         {
                             bool tipComplete = instance.tip.updateOpBar();
                             if (tipComplete)
@@ -120,7 +120,7 @@ namespace Game.Script.GameObject.PlayerPackage.Component
 
         private void pickUpSth(RaycastHit info)
         {
-            GameObject weaponObject = (info.transform).gameObject;
+            UnityEngine.GameObject weaponObject = (info.transform).gameObject;
             BasePickUp pickUpInterface = weaponObject.GetComponent<BasePickUp>();
             pickUpInterface.bePickup(host);
         }

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using UnityEngine;
-using AttackType = Asserts.scripts.gameScript.gameObject.AttackType;
 
 namespace Game.Script.GameObject.Weapon.MachineGun
 {

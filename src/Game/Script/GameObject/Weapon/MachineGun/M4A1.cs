@@ -1,5 +1,4 @@
 using UnityEngine;
-using AttackType = Asserts.scripts.gameScript.gameObject.AttackType;
 
 namespace Game.Script.GameObject.Weapon.MachineGun
 {

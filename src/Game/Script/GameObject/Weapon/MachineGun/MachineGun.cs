@@ -1,4 +1,3 @@
-using AttackType = Asserts.scripts.gameScript.gameObject.AttackType;
 
 namespace Game.Script.GameObject.Weapon.MachineGun
 {

@@ -61,10 +61,11 @@ namespace Host
                     Engine.Step();
                     break;
                 case "key":
-                    var key = Enum.Parse<KeyCode>(parts[0]);
-                    Engine.Hold(key, true);
+                    var keys = parts[0].Split('+').Select(Enum.Parse<KeyCode>).ToList();
+                    keys.ForEach(k => Engine.Hold(k, true));
                     Wait(parts.Length > 1 ? int.Parse(parts[1]) : 1);
-                    Engine.Hold(key, false);
+                    keys.ForEach(k => Engine.Hold(k, false));
+                    Engine.Step();
                     break;
                 case "mouse":
                     Engine.MoveMouse(Number(parts[0]), Number(parts[1]));

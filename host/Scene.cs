@@ -40,7 +40,7 @@ namespace Host
             debugManager.canUseConsole = console;
             debugManager.testInitPoint = testPoint;
             manager.AddComponent<DifficultyManager>();
-            manager.AddComponent<PickUpManager>();
+            manager.AddComponent<PickUpManager>().pickUpType = Game.Script.Manager.PickUpType.WaitOpBar;
             manager.AddComponent<GameStatusManager>();
             manager.AddComponent<DataManager>();
             manager.AddComponent<PlayerManager>();

@@ -36,7 +36,7 @@ namespace Game.Script.GameObject.PlayerPackage.Component
             if (Physics.Raycast(ray, out itemInfo, 10, ~(1 << 2), QueryTriggerInteraction.Collide))
             {
                 Vector3 hitPoint = itemInfo.point;
-                if (itemInfo.transform.CompareTag(Tag.GROUND_ENERGY) || itemInfo.transform.CompareTag(Tag.GROUND_WEAPON))
+                if (itemInfo.transform.CompareTag(Tag.GROUND_ENERGY) || itemInfo.transform.CompareTag(Tag.GROUND_WEAPON) || itemInfo.transform.CompareTag(Tag.Car))
                 {
                     // Tagged items out of inDistance range give no prompt, and the previous tip is
                     // also left uncleared.

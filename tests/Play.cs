@@ -32,12 +32,12 @@ namespace Tests
             return output.ToString();
         }
 
-        /// <summary>Turns the player and its camera back to look straight along the world's Z axis, with the mouse.</summary>
-        public static void Aim()
+        /// <summary>Turns the player along the world's Z axis and tilts its camera down by <paramref name="down"/> degrees, with the mouse.</summary>
+        public static void Aim(float down = 0)
         {
             var pitch = ThePlayer.transform.Find("camera").localEulerAngles.x;
             var yaw = ThePlayer.transform.eulerAngles.y;
-            Do("mouse " + -Signed(yaw) / 2 + " " + Signed(pitch) / 2, "wait 1");
+            Do("mouse " + -Signed(yaw) / 2 + " " + (Signed(pitch) - down) / 2, "wait 1");
         }
 
         private static float Signed(float angle) => angle > 180 ? angle - 360 : angle;

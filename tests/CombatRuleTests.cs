@@ -119,6 +119,16 @@ namespace Tests
         }
 
         [Fact]
+        public void MouseLookClearsTheRoll()
+        {
+            Start(test: true);
+            Do("wait 2");
+            ThePlayer.transform.Rotate(0, 0, 10);
+            Do("mouse 0 1", "wait 1");
+            Assert.Equal(0, ThePlayer.transform.eulerAngles.z, 3);
+        }
+
+        [Fact]
         public void ShotDestructiblesBreak()
         {
             Start(test: true);

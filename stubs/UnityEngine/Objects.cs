@@ -71,16 +71,13 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool inScene;
         private bool activeValue = true;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false, true) { }
 
         internal GameObject(string name, bool rect, bool inScene)
         {
             this.name = name;
-            this.inScene = inScene;
             var t = rect ? new RectTransform() : new Transform();
             t.gameObject = this;
             components.Add(t);
@@ -264,8 +261,6 @@ namespace UnityEngine
             get => localRotation.eulerAngles;
             set => localRotation = Quaternion.Euler(value);
         }
-
-        public Vector3 forward => rotation * Vector3.forward;
 
         public void SetParent(Transform newParent, bool worldPositionStays = true)
         {

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Force, Impulse }
 
     public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
 
@@ -155,14 +155,11 @@ namespace UnityEngine
         public Collider collider;
         public ContactPoint[] contacts;
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
     }
 
     public class ControllerColliderHit
     {
         public Collider collider;
-        public Vector3 point;
-        public GameObject gameObject => collider.gameObject;
     }
 
     public class Rigidbody : Component
@@ -177,13 +174,8 @@ namespace UnityEngine
 
         public void AddForce(Vector3 f, ForceMode mode = ForceMode.Force)
         {
-            switch (mode)
-            {
-                case ForceMode.Force: force += f / mass; break;
-                case ForceMode.Acceleration: force += f; break;
-                case ForceMode.Impulse: velocity += f / mass; break;
-                default: velocity += f; break;
-            }
+            if (mode == ForceMode.Impulse) velocity += f / mass;
+            else force += f / mass;
         }
     }
 
@@ -223,7 +215,7 @@ namespace UnityEngine
 
             isGrounded = Physics.Blocking(this, 0.02f).Any(o => o.bounds.max.y <= bounds.min.y + 0.03f);
             foreach (var other in hits.Distinct())
-                Engine.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = other, point = transform.position });
+                Engine.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = other });
         }
     }
 

@@ -54,8 +54,7 @@ namespace UnityEngine.UI
     {
         public string text = "";
         public UnityEvent<string> onEndEdit = new UnityEvent<string>();
-        public bool isFocused { get; private set; }
-        public void ActivateInputField() => isFocused = true;
+        public void ActivateInputField() { }
     }
 
     public class Toggle : Behaviour

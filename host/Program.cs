@@ -46,18 +46,21 @@ namespace Host
             {
                 case "click":
                     Find<Button>(b => b.name == rest).onClick.Invoke();
+                    Engine.EndFrame();
                     Engine.Step();
                     break;
                 case "type":
                     var input = Find<InputField>(i => true);
                     input.text = rest;
                     input.onEndEdit.Invoke(rest);
+                    Engine.EndFrame();
                     Engine.Step();
                     break;
                 case "set":
                     var toggle = Find<Toggle>(t => t.name == parts[0], false);
                     if (toggle) toggle.isOn = parts[1] == "on";
                     else Find<Scrollbar>(s => s.name == parts[0]).value = Number(parts[1]);
+                    Engine.EndFrame();
                     Engine.Step();
                     break;
                 case "key":

@@ -206,12 +206,18 @@ namespace Tests
         {
             Start(running: true);
             Assert.Contains("ran:0m\n", Do("click startButton"));
-            Do("wait 200");
+            Do("wait 130");
             var built = Manager.RaceTrackManager.blockIndex;
             Assert.True(built > 10);
-            var screen = Do("key W 600");
-            Assert.True(Manager.RaceTrackManager.blockIndex > built);
+            Assert.All(Engine.roots.Where(o => o.CompareTag("Destructive") && o.name != "WoodenBox_old1(Clone)"),
+                prop => Assert.True(prop.transform.position.y > 500.65f));
+            Do("key LeftShift+W 30");
+            Assert.True(Vector3.Distance(ThePlayer.transform.position, new Vector3(0, 500.65f, 6)) < 0.01f);
+            var screen = "";
+            for (var jumps = 0; jumps < 30 && Manager.isInGame(); jumps++) screen = Do("key LeftShift+W+Space 20");
+            Assert.True(Manager.RaceTrackManager.blockIndex > built + 20);
             Assert.Contains("you has ran " + Manager.RaceTrackManager.blockIndex + " meters!\n", screen);
+            Assert.Equal("ran:0m\n", Do("click restartButton", "wait 5"));
         }
 
         [Fact]

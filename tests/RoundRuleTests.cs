@@ -136,13 +136,15 @@ namespace Tests
         }
 
         [Fact]
-        public void TouchedTrackBoxesBreak()
+        public void TrackBoxesBreakWhenRunIntoNotWhenStoodOn()
         {
-            Start(running: true);
-            Do("click startButton", "wait 12");
-            Assert.Contains(Engine.roots, o => o.CompareTag("Destructive") && Vector3.Distance(o.transform.position, new Vector3(0, 500, 3)) < 0.01f);
-            Do("key W 30");
-            Assert.DoesNotContain(Engine.roots, o => o.CompareTag("Destructive") && Vector3.Distance(o.transform.position, new Vector3(0, 500, 3)) < 0.01f);
+            Host.Scene.Build(true, false, false, 2);
+            Do("click startButton", "wait 130");
+            bool BoxAt(float y) => Engine.roots.Any(o => o.CompareTag("Destructive") && Vector3.Distance(o.transform.position, new Vector3(0, y, 6.2f)) < 0.01f);
+            Assert.True(BoxAt(501.3f));
+            Do("key LeftShift+W 30");
+            Assert.False(BoxAt(501.3f));
+            Assert.True(BoxAt(500));
         }
 
         [Fact]

@@ -185,10 +185,11 @@ namespace UnityEngine
         public float radius = 0.5f;
         public float height = 2;
         public bool isGrounded { get; private set; }
+        private const float stepOffset = 0.3f; // Unity's default
 
         internal override Bounds bounds => Box(center, new Vector3(radius * 2, height, radius * 2));
 
-        /// <summary>Moves axis by axis; solid colliders block the way, and one below is landed on.</summary>
+        /// <summary>Moves axis by axis; solid colliders block the way, one below is landed on, and one no higher than the step offset above the feet is stepped onto.</summary>
         public void Move(Vector3 motion)
         {
             var hits = new List<Collider>();
@@ -204,10 +205,11 @@ namespace UnityEngine
                 {
                     var top = other.bounds.max.y;
                     var landing = axis == 1 && motion.y < 0 && top <= before.min.y + 0.05f;
+                    var step = axis != 1 && top <= before.min.y + stepOffset;
                     if (!landing && overlapped.Contains(other)) continue;
                     hits.Add(other);
                     pos = transform.position;
-                    if (landing) pos.y += top - bounds.min.y;
+                    if (landing || step) pos.y += top - bounds.min.y;
                     else pos[axis] -= motion[axis];
                     transform.position = pos;
                 }
@@ -300,7 +302,7 @@ namespace UnityEngine
                 rb.force = Vector3.zero;
                 rb.transform.position += rb.velocity * dt;
                 foreach (var own in colliders.Where(c => !c.isTrigger && Body(c) == rb.transform))
-                foreach (var other in colliders.Where(o => !o.isTrigger && Body(o) is null && !Related(o, own) && o.Overlaps(own, 0)))
+                foreach (var other in colliders.Where(o => !o.isTrigger && (Body(o) is null || o.attachedRigidbody is { isKinematic: true }) && !Related(o, own) && o.Overlaps(own, 0)))
                     if (rb.velocity.y < 0)
                     {
                         var top = other is Terrain t ? t.height : other.bounds.max.y;

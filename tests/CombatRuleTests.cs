@@ -96,6 +96,8 @@ namespace Tests
             Do("key Mouse0 120");
             Assert.True(inStream.comHealth.currentHP < 60);
             Assert.Equal(60, behind.comHealth.currentHP);
+            Do("wait 5", "key Mouse0 20");
+            Assert.InRange(ThePlayer.comWeapon.currentWeapon().weaponModel.Find("collider").localPosition.z, 29 * 16.6f, 30.5f * 16.6f);
         }
 
         [Fact]

@@ -184,6 +184,11 @@ namespace Tests
             Assert.Same(ThePlayer, enemy.target);
             Assert.True(enemy.comStatus.hitCount + enemy.comStatus.notHitCount > 0);
             Assert.True(ThePlayer.comHealth.currentHP < 100);
+            enemy.comWeapon.addWeapon(new AK_47());
+            Do("wait 1");
+            enemy.comAnime.playOneShootAttack();
+            while (!enemy.isDead) enemy.damage(ThePlayer.comWeapon.currentWeapon());
+            Assert.True(enemy.comWeapon.currentWeapon().weaponModel);
         }
 
         [Fact]

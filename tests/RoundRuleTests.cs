@@ -5,6 +5,7 @@ using Asserts.scripts.gameScript.manager;
 using Asserts.scripts.gameScript.manager.RaceTrackBlock;
 using Asserts.scripts.RenteTec.util;
 using DefaultNamespace;
+using Game.Script.Manager;
 using gameScript.manager;
 using UnityEngine;
 using Xunit;
@@ -109,11 +110,19 @@ namespace Tests
             Assert.True(Manager.isInGame());
 
             Round();
-            Do("wait 300");
             ThePlayer.comHealth.invincible = true;
             pistol = ThePlayer.comWeapon.currentWeapon();
-            foreach (var e in Manager.EnemyManager.enemys.Select(t => t.GetComponent<Enemy>()).ToList())
-                while (!e.isDead) e.damage(pistol);
+            void KillLanded()
+            {
+                foreach (var e in Manager.EnemyManager.enemys.Select(t => t.GetComponent<Enemy>()).ToList())
+                    while (!e.isDead) e.damage(pistol);
+            }
+            while (Manager.EnemyManager.enemys.Count == 0) Do("wait 1");
+            KillLanded();
+            Assert.Equal(EnemyManagerState.CreatOver, Manager.EnemyManager.state);
+            Assert.True(Manager.isInGame());
+            Do("wait 300");
+            KillLanded();
             var screen = Do("wait 1");
             Assert.Contains("大吉大利，今晚吃鸡!\n", screen);
             Assert.Contains("\n玩家\n10\n", screen);
@@ -152,7 +161,7 @@ namespace Tests
         {
             Start(console: true);
             Assert.Contains("ce 1\nfailed\n", Do("key Tab", "type ce 1"));
-            Assert.Throws<IndexOutOfRangeException>(() => Do("type cw"));
+            Assert.Contains("cw\nfailed\n", Do("type cw"));
             Do("click startButton");
             Assert.Contains("cm 2\nsuccess\n", Do("type cm 2", "type cb 1", "type cw 1"));
             Assert.Equal(4, Engine.roots.Count(o => o.CompareTag("Destructive")));

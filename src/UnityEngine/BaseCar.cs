@@ -47,6 +47,7 @@ namespace UnityEngine
         {
             inControl = false;
             this.getComponentEx<CarUserControl>().enabled = false;
+            this.getComponentEx<CarAudio>().enabled = false;
             host.gameObject.SetActive(true);
             transform.removeChild(camera.transform);
         }

@@ -19,6 +19,7 @@ namespace UnityEngine
         public EjectorColliderHelper ejectorColliderHelper;
         private EllipsoidParticleEmitter emitter;
         private int i;
+        private Tween rangeTween, energyTween;
         public Transform muzzlePoint;
 
         public int damageDetectInteval = 5;
@@ -42,10 +43,16 @@ namespace UnityEngine
         {
             host.stopShootAnime(1);
             // On release, range and energy fall to 0 over one second. The effect is hidden only
-            // when the range tween finishes.
-            DOTween.To(() => currentRange, value => currentRange = value, 0, 1)
+            // when the range tween finishes; a new press within that second stops both tweens.
+            rangeTween = DOTween.To(() => currentRange, value => currentRange = value, 0, 1)
                 .OnComplete(() => { effect.active = false; });
-            DOTween.To(() => currentEnergy, value => currentEnergy = value, 0, 1);
+            energyTween = DOTween.To(() => currentEnergy, value => currentEnergy = value, 0, 1);
+        }
+
+        public override void mouseLeftDown()
+        {
+            rangeTween?.Kill();
+            energyTween?.Kill();
         }
 
         /// <summary>

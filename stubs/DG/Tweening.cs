@@ -31,10 +31,9 @@ namespace DG.Tweening
             return this;
         }
 
-        /// <summary>Back to the start value, and stopped.</summary>
-        public void Rewind()
+        /// <summary>Stopped where it is, without its OnComplete.</summary>
+        public void Kill()
         {
-            apply(0);
             DOTween.tweens.Remove(this);
         }
 

@@ -78,8 +78,8 @@ namespace RenteTec.component
         }
         /// <summary>
         /// Bounds are world-space and already include the current scale. Dividing the target by
-        /// them gives a ratio, not an absolute scale. For example, width 2 with target 4 sets
-        /// scale.x to 2, whatever it was before.
+        /// them gives a ratio that multiplies the current scale. For example, width 2 at scale.x 3
+        /// with target 4 sets scale.x to 6.
         /// </summary>
         public float width { 
             // The object needs a Renderer, or reading this fails.
@@ -87,7 +87,7 @@ namespace RenteTec.component
             set {
                 var preWidth = width;
                 var scale = transform.localScale;
-                scale.x = value / preWidth;
+                scale.x *= value / preWidth;
                 transform.localScale = scale;
             }
         }
@@ -97,7 +97,7 @@ namespace RenteTec.component
                 var pre = thickness;
                 var scale = transform.localScale;
                 // A current size of zero makes the scale infinite or NaN.
-                scale.y = value / pre;
+                scale.y *= value / pre;
                 transform.localScale = scale;
             }
         }
@@ -106,7 +106,7 @@ namespace RenteTec.component
             set {
                 var pre = height;
                 var scale = transform.localScale;
-                scale.z = value / pre;
+                scale.z *= value / pre;
                 transform.localScale = scale;
             }
         }

@@ -40,6 +40,8 @@ namespace Game.Script.GameObject
             boom.playSoundOnce(Path.SOUND + soundName, 1f, true).destoryInMillseconds(3000);
             GameManager.instance.EnemyManager.achieveCreateEnemy();
             planeBoomListener();
+            // Destroy waits for the end of the frame, so no later physics step of it may boom again.
+            enabled = false;
             Destroy(gameObject);
         }
 

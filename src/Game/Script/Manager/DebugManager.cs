@@ -92,8 +92,8 @@ namespace Game.Script.Manager
             if (str.StartsWith("ce"))
             {
                 var strings = str.Split(' ');
-                // A missing or non-numeric count throws here, before the in-game check.
-                var count = int.Parse(strings[1]);
+                // A missing or non-numeric count fails here, before the in-game check.
+                if (strings.Length < 2 || !int.TryParse(strings[1], out var count)) return false;
                 if (gameManager.isInGame())
                 {
                     while (count-- > 0)
@@ -132,7 +132,7 @@ namespace Game.Script.Manager
             if (str.StartsWith("cb"))
             {
                 var strings = str.Split(' ');
-                var count = int.Parse(strings[1]);
+                if (strings.Length < 2 || !int.TryParse(strings[1], out var count)) return false;
                 if (gameManager.isInGame())
                 {
                     while (count-- > 0)
@@ -151,7 +151,7 @@ namespace Game.Script.Manager
             if (str.StartsWith("cw"))
             {
                 var strings = str.Split(' ');
-                var count = int.Parse(strings[1]);
+                if (strings.Length < 2 || !int.TryParse(strings[1], out var count)) return false;
                 if (gameManager.isInGame())
                 {
                     while (count-- > 0)
@@ -170,7 +170,7 @@ namespace Game.Script.Manager
             if (str.StartsWith("cm"))
             {
                 var strings = str.Split(' ');
-                var count = int.Parse(strings[1]);
+                if (strings.Length < 2 || !int.TryParse(strings[1], out var count)) return false;
                 if (gameManager.isInGame())
                 {
                     while (count-- > 0)

@@ -48,7 +48,7 @@ namespace Game.Script.Manager
 
         /// <summary>
         /// Rises on each ground enemy spawned and falls on each death; the game is won when it
-        /// reaches 0 after dropping is over.
+        /// reaches 0 after dropping is over and no enemy is left in the air.
         /// </summary>
         [HideInInspector] public int restEnemy; //当前还剩余的敌人数量
 
@@ -198,10 +198,10 @@ namespace Game.Script.Manager
         /// </summary>
         public void deadOneEnemy()
         {
-            // Winning needs all three: no enemies left, dropping finished and still in game; dying
-            // before dropping ends does not win.
+            // Winning needs all four: no enemies left, dropping finished, none still in the air and
+            // still in game; dying before dropping ends does not win.
             restEnemy--;
-            if (restEnemy <= 0 && state == EnemyManagerState.CreatOver && gameManager.isInGame())
+            if (restEnemy <= 0 && state == EnemyManagerState.CreatOver && !airEnemys.Exists(i => i) && gameManager.isInGame())
             {
                 gameManager.winGame();
             }

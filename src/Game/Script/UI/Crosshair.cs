@@ -27,9 +27,9 @@ namespace Game.Script.UI
             // Grows to 1.5 times size over 0.1 seconds.
             var tween = crosshair.DOScale(Vector3.one * 1.5f, 0.1f).SetEase(Ease.InCubic);
 
-            // Rewinding on completion snaps the scale back to its start, so each pulse returns to
-            // normal size instead of staying enlarged.
-            tween.OnComplete(() => { tween.Rewind(); });
+            // On completion the scale snaps back to normal size, even when this pulse started from
+            // an earlier one's enlarged scale, so rapid fire does not leave it enlarged.
+            tween.OnComplete(() => { crosshair.localScale = Vector3.one; });
         }
     }
 }

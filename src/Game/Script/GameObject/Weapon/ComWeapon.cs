@@ -58,11 +58,11 @@ namespace Game.Script.GameObject.Weapon
             weapons.Remove(weapon);
         }
 
-        public void switchWeapon(int index, bool quitBefore = true)
+        public void switchWeapon(int index, bool quitBefore = true, bool ignoreAnime = false)
         {
-            // Switching is skipped unless the hand animation is idle and at least one weapon is
-            // held.
-            if (canChangeWeapon())
+            // Switching is skipped unless the hand animation is idle (or ignoreAnime is set) and at
+            // least one weapon is held.
+            if (canChangeWeapon() || ignoreAnime && hasAnyWeapon())
             {
                 // quitBefore is false after a throw, because the removed weapon must not have
                 // quitWeapon called on the wrong entry.
@@ -104,7 +104,7 @@ namespace Game.Script.GameObject.Weapon
                 // Removal can leave currentIndex one past the end; clampIndex then wraps it to 0.
                 removeWeapon(currentWeapon());
                 clampIndex();
-                switchWeapon(currentIndex, false);
+                switchWeapon(currentIndex, false, ignoreAnime);
             }
         }
 

@@ -60,9 +60,9 @@ namespace Game.Script.GameObject.EnemyPackage.Component {
         public bool findTarget(Enemy host) {
             enemy.target = null;
             var targets = new List<BaseEntity>();
-            // The player is added even when null; only NORMAL enemies with a live player also
+            // The player is added only when present; only NORMAL enemies with a live player also
             // consider other living enemies.
-            targets.Add(gameManager.PlayerManager.player);
+            if (gameManager.PlayerManager.player) targets.Add(gameManager.PlayerManager.player);
             if (enemy.enemyType == EnemyType.NORMAL && gameManager.PlayerManager.player) {
                 GameManager.instance.EnemyManager.enemys.ForEach(i => {
                     if (i)

@@ -39,10 +39,14 @@ namespace Game.Script.GameObject.PlayerPackage.Component
                 if (itemInfo.transform.CompareTag(Tag.GROUND_ENERGY) || itemInfo.transform.CompareTag(Tag.GROUND_WEAPON) || itemInfo.transform.CompareTag(Tag.Car))
                 {
                     // Tagged items out of inDistance range give no prompt, and the previous tip is
-                    // also left uncleared.
+                    // cleared.
                     if (itemInfo.transform.gameObject.GetComponent<BasePickUp>().inDistance)
                     {
                         pickUpDeal(itemInfo);    
+                    }
+                    else
+                    {
+                        noPickUpDeal();
                     }
                 }
                 else

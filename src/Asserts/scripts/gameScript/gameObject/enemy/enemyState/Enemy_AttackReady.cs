@@ -17,8 +17,11 @@ namespace Asserts.scripts.gameScript.gameObject.enemy.enemyState
             // Turns to face the target before the checks, so it aims even on a frame that ends in
             // Idle.
             host.transform.LookAt(enemy.target.transform.position);
-            if (enemy.target.isDead) comState.enterNewState(new Enemy_Idle());
-			if (enemy.comAI.loseTarget()) comState.enterNewState(new Enemy_Idle());
+            if (enemy.target.isDead || enemy.comAI.loseTarget())
+            {
+                comState.enterNewState(new Enemy_Idle());
+                return;
+            }
             // Counts frames; a shot happens after attackDelay + 1 of them.
             ++enemy.attackDelay2;
             if (enemy.attackDelay2 > enemy.attackDelay)

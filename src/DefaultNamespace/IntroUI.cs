@@ -14,14 +14,14 @@ namespace DefaultNamespace
         public override void init()
         {
             closeButton = transform.getChildByName("closeButton").GetComponent<Button>();
-            closeButton.onClick.AddListener(closeSetUI);
+            closeButton.onClick.AddListener(closeIntroUI);
         }
 
         public override void exit()
         {
         }
 
-        private void closeSetUI()
+        private void closeIntroUI()
         {
             this.UiManager.InitStartUI();
         }

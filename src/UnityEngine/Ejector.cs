@@ -18,7 +18,7 @@ namespace UnityEngine
         protected GameObject effect;
         public EjectorColliderHelper ejectorColliderHelper;
         private EllipsoidParticleEmitter emitter;
-        private int i;
+        private int damageDetectIntevalCache;
         private Tween rangeTween, energyTween;
         public Transform muzzlePoint;
 
@@ -62,10 +62,10 @@ namespace UnityEngine
         /// </summary>
         public override void mouseLeftIn()
         {
-            i++;
-            if (i > damageDetectInteval)
+            damageDetectIntevalCache++;
+            if (damageDetectIntevalCache > damageDetectInteval)
             {
-                i = 0;
+                damageDetectIntevalCache = 0;
                 fire();
             }
 

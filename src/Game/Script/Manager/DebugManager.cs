@@ -54,7 +54,7 @@ namespace Game.Script.Manager
         /// Logs how many enemies are within 200 units of the player, and that count as a share of
         /// the remaining enemies.
         /// </summary>
-        private void debug1()
+        private void logEnemiesNearPlayer()
         {
             if (gameManager.isInGame()&& gameManager.PlayerManager.playerState == PlayerState.InGround)
             {

@@ -148,16 +148,16 @@ namespace Game.Script.Manager
         /// <summary>
         ///     在飞机底部创建敌人
         /// </summary>
-        /// <param name="vector3"></param>
+        /// <param name="position"></param>
         /// <param name="planeRotation"></param>
         /// <param name="point"></param>
-        public void createAirEnemy(Vector3 vector3, Quaternion planeRotation, Vector3 point)
+        public void createAirEnemy(Vector3 position, Quaternion planeRotation, Vector3 point)
         {
             var targetGameObject = ResourceUtil.initPrefab(Path.ENTITY + "personInAir");
             targetGameObject.addComponentEx<EnemyInAir>();
             var inAir = targetGameObject.getComponentEx<EnemyInAir>();
             inAir.init(this, point);
-            inAir.transform.position = vector3;
+            inAir.transform.position = position;
             inAir.transform.rotation = planeRotation;
             // Turns and lowers the enemy relative to the plane's heading so it starts just below
             // the plane.

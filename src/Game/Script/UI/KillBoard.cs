@@ -59,25 +59,24 @@ namespace Game.Script.UI
         }
 
         /// <summary>
-        /// obj1 is the killer and obj2 the victim; one kill can push up to four lines, in this
-        /// order.
+        /// One kill can push up to four lines, in this order.
         /// </summary>
-        public void pushKillMsg(BaseEntity obj1, BaseEntity obj2, BaseWeapon weapon, DeadType deadType)
+        public void pushKillMsg(BaseEntity killer, BaseEntity beKilled, BaseWeapon weapon, DeadType deadType)
         {
-            pushMsg(createKillText(obj1, obj2, weapon));
+            pushMsg(createKillText(killer, beKilled, weapon));
             // The killer's count is read as already including this kill, so a streak message
             // starts at the third kill.
-            if (obj1.comStatus.killCount >= 3)
-                pushMsg(createMultiKillText(obj1, obj1.comStatus.killCount));
-            if (obj1.comStatus.killCount == 5)
-                pushMsg(createKillDesText(obj1, "无人可挡了!"));
-            if (obj1.comStatus.killCount == 7)
-                pushMsg(createKillDesText(obj1, "超越神了!"));
+            if (killer.comStatus.killCount >= 3)
+                pushMsg(createMultiKillText(killer, killer.comStatus.killCount));
+            if (killer.comStatus.killCount == 5)
+                pushMsg(createKillDesText(killer, "无人可挡了!"));
+            if (killer.comStatus.killCount == 7)
+                pushMsg(createKillDesText(killer, "超越神了!"));
 
             // Announces that the victim's streak of three or more ended; the victim's count is
             // read before any reset elsewhere.
-            if (obj2.comStatus.killCount >= 3)
-                pushMsg(createShotDownText(obj1, obj2.comStatus.killCount, obj2));
+            if (beKilled.comStatus.killCount >= 3)
+                pushMsg(createShotDownText(killer, beKilled.comStatus.killCount, beKilled));
         }
 
         public void pushSuicideMsg(BaseEntity obj)
@@ -92,28 +91,28 @@ namespace Game.Script.UI
         }
 
 
-        private string createShotDownText(BaseEntity obj1, int killCount, BaseEntity obj2)
+        private string createShotDownText(BaseEntity killer, int killCount, BaseEntity beKilled)
         {
             var s = "<size='20'>{0}的<color=#F33>{1}连杀</color>被{2}<color=#F33>终结了!</color></size>";
-            return string.Format(s, obj2.showName, killCount, obj1.showName);
+            return string.Format(s, beKilled.showName, killCount, killer.showName);
         }
 
-        private string createKillDesText(BaseEntity obj1, string des)
+        private string createKillDesText(BaseEntity killer, string des)
         {
             var s = "<size='20'>{0}已经<color=#F33>{1}</color></size>";
-            return string.Format(s, obj1.showName, des);
+            return string.Format(s, killer.showName, des);
         }
 
-        private string createMultiKillText(BaseEntity obj1, int killCount)
+        private string createMultiKillText(BaseEntity killer, int killCount)
         {
             var s = "<size='20'>{0}完成了一波<color=#F33>{1} 杀!</color></size>";
-            return string.Format(s, obj1.showName, killCount);
+            return string.Format(s, killer.showName, killCount);
         }
 
-        private string createKillText(BaseEntity obj1, BaseEntity obj2, BaseWeapon weapon)
+        private string createKillText(BaseEntity killer, BaseEntity beKilled, BaseWeapon weapon)
         {
             var s = "<size='20'><color=#00ccccff>{0}</color>用<color=#F33>{1}</color>击倒了<color=#ffa500ff>{2}</color></size>";
-            return string.Format(s, obj1.showName, weapon.desName, obj2.showName);
+            return string.Format(s, killer.showName, weapon.desName, beKilled.showName);
         }
     }
 }

@@ -72,7 +72,7 @@ namespace Game.Script.UI
             updateWeaponImage(weapon.getID());
         }
 
-        private void updateWeaponImage(string getId)
+        private void updateWeaponImage(string id)
         {
         }
     }

@@ -6,11 +6,11 @@ namespace RenteTec.Component.GameComponent{
     /// Removes its own GameObject after a delay; it does no per-frame work.
     /// </summary>
     public class AutoDestroy:BaseComponent{
-        public AutoDestroy startCountdown(float i)
+        public AutoDestroy startCountdown(float seconds)
         {
             // Delay is in seconds, and a negative or zero value destroys the object at the end of
             // the frame.
-            Object.Destroy(gameObject,i);
+            Object.Destroy(gameObject,seconds);
             return this;
         }
 

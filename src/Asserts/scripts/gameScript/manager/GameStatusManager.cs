@@ -60,27 +60,26 @@ namespace Asserts.scripts.gameScript.manager
         }
 
         /// <summary>
-        /// obj1 is the killer and obj2 the victim. Combat and Gun deaths post a kill message. Drop
-        /// and Stuck post a suicide message naming only the victim. Other causes record nothing,
-        /// and nothing is recorded outside a match.
+        /// Combat and Gun deaths post a kill message. Drop and Stuck post a suicide message naming
+        /// only the victim. Other causes record nothing, and nothing is recorded outside a match.
         /// </summary>
-        public void recordKill(BaseEntity obj1, BaseEntity obj2, Game.Script.GameObject.Weapon.BaseWeapon weapon, DeadType deadType)
+        public void recordKill(BaseEntity killer, BaseEntity beKilled, Game.Script.GameObject.Weapon.BaseWeapon weapon, DeadType deadType)
         {
             if (gameManager.isInGame())
             {
                 KillBoard board = gameManager.UiManager.getInGameUI().killBoard;
                 if (deadType == DeadType.Combat || deadType == DeadType.Gun)
                 {
-                    board.pushKillMsg(obj1, obj2, weapon, deadType);      
+                    board.pushKillMsg(killer, beKilled, weapon, deadType);      
                     // Only kills made by the player show the kill tip.
-                    if (obj1 is Player)
+                    if (killer is Player)
                     {
-                        gameManager.UiManager.getInGameUI().killTip.setTip(obj2.showName);
+                        gameManager.UiManager.getInGameUI().killTip.setTip(beKilled.showName);
                     }
                 }
                 else if (deadType == DeadType.Drop || deadType == DeadType.Stuck)
                 {
-                    board.pushSuicideMsg(obj2);
+                    board.pushSuicideMsg(beKilled);
                 }
             }
         }

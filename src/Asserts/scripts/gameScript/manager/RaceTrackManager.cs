@@ -104,10 +104,10 @@ namespace Asserts.scripts.gameScript.manager {
                 weights[i].value += weights[i - 1].value;
             }
 
-            var rand2 = Random.Range(0, weights[weights.Count - 1].value);
+            var rand = Random.Range(0, weights[weights.Count - 1].value);
 
             for (int i = 0; i < weights.Count; i++) {
-                if (rand2 < weights[i].value) {
+                if (rand < weights[i].value) {
                     var finalBox = weights[i].key.create(allBlocks);
                     // Moves the cursor by the offset the piece returns.
                     extraSpace += finalBox;
@@ -143,8 +143,8 @@ namespace Asserts.scripts.gameScript.manager {
         /// <summary>
         /// Generation only runs after this call sets the start point.
         /// </summary>
-        public void startCreateMap(Vector3 v) {
-            this.startPosition = v;
+        public void startCreateMap(Vector3 startPosition) {
+            this.startPosition = startPosition;
             inCreating = true;
         }
 

@@ -25,7 +25,7 @@ namespace Game.Script.GameObject.BaseComponents
             return false;
         }
 
-        public void addForce(Vector3 vector3)
+        public void addForce(Vector3 force)
         {
             
             // The error and pause only fire in the editor; the following line still dereferences
@@ -35,7 +35,7 @@ namespace Game.Script.GameObject.BaseComponents
                 Debug.Break();
             }
             // Force is scaled by 800 before it reaches the ragdoll.
-            ragDoll.GetComponent<RagDoll>().addForce(vector3 * 800);
+            ragDoll.GetComponent<RagDoll>().addForce(force * 800);
         }
 
         public void initRagDoll(float offsetx = 0, float offsety = 0 ,float offsetz =0)

@@ -31,10 +31,10 @@ namespace Game.Script.GameObject.PlayerPackage
             base.FixedUpdate();
             // Horizontal input drives world -Z and vertical input drives world +X, so the steering
             // axes follow the fixed flight layout and not the camera.
-            float verticalHor = InputUtil.getHorizontal();
-            float verticalVer = InputUtil.getVertical();
-            GetComponent<Rigidbody>().AddForce(new Vector3(verticalVer * inAirmoveASpeed, 0,
-                -verticalHor * inAirmoveASpeed));
+            float horizontal = InputUtil.getHorizontal();
+            float vertical = InputUtil.getVertical();
+            GetComponent<Rigidbody>().AddForce(new Vector3(vertical * inAirmoveASpeed, 0,
+                -horizontal * inAirmoveASpeed));
         }
 
         private void OnCollisionEnter(Collision other)

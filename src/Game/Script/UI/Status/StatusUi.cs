@@ -15,7 +15,7 @@ namespace Game.Script.UI.Status
         private Transform recordTitle;
         private int showRecordCount = 10;
         private Text rank;
-        private Asserts.scripts.gameScript.gameObject.baseComponent.ComStatus s;
+        private Asserts.scripts.gameScript.gameObject.baseComponent.ComStatus playerStatus;
         private Button mainMenuButton;
         private Button restartButton;
         private float recordLineSpacing;
@@ -31,7 +31,7 @@ namespace Game.Script.UI.Status
             restartButton.onClick.AddListener(restartButtonClick);
 
             // Player status is read before filling the texts because both use its rank and counts.
-            s = gameManager.PlayerManager.player.comStatus;
+            playerStatus = gameManager.PlayerManager.player.comStatus;
             initResultText();
             initGameRecord();
         }
@@ -50,7 +50,7 @@ namespace Game.Script.UI.Status
                 int showItemCount = Math.Min(showRecordCount, allGroundEntity.Count);
                 // Sorts the shared entity list in place by ascending rank, so rank 1 comes first.
                 allGroundEntity.Sort(( o1,  o2) => o1.comStatus.rank-o2.comStatus.rank);
-                rank.text = "排名" + s.rank;
+                rank.text = "排名" + playerStatus.rank;
                 for (var i = 0; i < showItemCount; i++)
                 {
                     var item = ResourceUtil.initPrefab(Path.UI_ITEM + "oneStatusRecord");
@@ -58,19 +58,19 @@ namespace Game.Script.UI.Status
                     // Rows go down 35 units apart from y -3, so the tenth row sits at y -318.
                     item.transform.localPosition = new Vector3(0, -3 - i * 35, 0);
                     item.transform.localScale = Vector3.one;
-                    var e = allGroundEntity[i];
-                    var name_ = item.transform.getChildByName("name").GetComponent<Text>();
+                    var entity = allGroundEntity[i];
+                    var nameText = item.transform.getChildByName("name").GetComponent<Text>();
                     var killCount = item.transform.getChildByName("killCount").GetComponent<Text>();
                     var liveTime = item.transform.getChildByName("liveTime").GetComponent<Text>();
                     var hitRate = item.transform.getChildByName("hitRate").GetComponent<Text>();
-                    var rank_ = item.transform.getChildByName("rank").GetComponent<Text>();
-                    name_.text = e.showName;
-                    killCount.text = e.comStatus.killCount + string.Empty;
-                    liveTime.text = e.comStatus.liveTime.ToString("F2") + "秒";
-                    hitRate.text = e.comStatus.hitRate;
+                    var rankText = item.transform.getChildByName("rank").GetComponent<Text>();
+                    nameText.text = entity.showName;
+                    killCount.text = entity.comStatus.killCount + string.Empty;
+                    liveTime.text = entity.comStatus.liveTime.ToString("F2") + "秒";
+                    hitRate.text = entity.comStatus.hitRate;
                     // Shown rank is the row position, matching entity ranks only when they run 1,
                     // 2, 3 without gaps.
-                    rank_.text = i + 1 + string.Empty;
+                    rankText.text = i + 1 + string.Empty;
                 }
             }
             else if (gameManager.gameMode == GameMode.RUNNING)

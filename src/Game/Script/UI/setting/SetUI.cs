@@ -56,12 +56,12 @@ namespace Game.Script.UI.setting
             {
                 // Only the toggle named "2" starts on, so it is the default choice.
                 if (toggle.name != "2") toggle.isOn = false;
-                toggle.onValueChanged.AddListener(b =>
+                toggle.onValueChanged.AddListener(isOn =>
                 {
-                    if (b)
+                    if (isOn)
                     {
-                        var custerManager = gameManager.DifficultyManager;
-                        custerManager.globalDifficult = gameManager.DataManager.allDifficults[int.Parse(toggle.name)];
+                        var difficultyManager = gameManager.DifficultyManager;
+                        difficultyManager.globalDifficult = gameManager.DataManager.allDifficults[int.Parse(toggle.name)];
                         // Turning the others off calls their handlers with false, which change
                         // nothing, so this does not loop.
                         toggles.ForEach(i =>

@@ -74,9 +74,9 @@ namespace Game.Script.GameObject.EnemyPackage.Component {
             // Shuffles the candidates so the first target found in range is random instead of
             // always the player.
             while (targets.Count > 0) {
-                var randomInt = targets[Random.Range(0, targets.Count)];
-                targetList.Add(randomInt);
-                targets.Remove(randomInt);
+                var randomTarget = targets[Random.Range(0, targets.Count)];
+                targetList.Add(randomTarget);
+                targets.Remove(randomTarget);
             }
             // Exists stops at the first match, so at most one target is set.
             return targetList.Exists(i => inAttackRange(i, host));

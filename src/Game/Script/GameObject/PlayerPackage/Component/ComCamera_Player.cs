@@ -133,13 +133,13 @@ namespace Game.Script.GameObject.PlayerPackage.Component
                 distance = workCamera.transform.localPosition.z - -closeZ;
             }
 
-            int vfValue = MathUtil.ZFValue(distance);
+            int sign = MathUtil.ZFValue(distance);
             distance = System.Math.Abs(distance);
             if (distance > moveSpeed)
             {
                 // Moves a fraction of the remaining gap each frame, easing toward the target. Gaps
                 // no larger than moveSpeed are left alone to avoid jitter.
-                workCamera.transform.Translate(new Vector3(0, 0, vfValue * -moveSpeed * distance), Space.Self);
+                workCamera.transform.Translate(new Vector3(0, 0, sign * -moveSpeed * distance), Space.Self);
             }
         }
 

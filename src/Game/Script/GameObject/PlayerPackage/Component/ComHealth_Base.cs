@@ -54,9 +54,9 @@ namespace Game.Script.GameObject.PlayerPackage.Component
             return true;
         }
 
-        public void heal(int i)
+        public void heal(int hp)
         {
-            currentHP += i;
+            currentHP += hp;
             // Healing is capped at maxHP; a negative value can lower HP and is not floored at
             // zero.
             currentHP = Math.Min(currentHP, maxHP);

@@ -19,9 +19,9 @@ namespace Game.Script.GameObject.PlayerPackage.Component
         {
             get
             {
-                var verticalHor = InputUtil.getHorizontal();
-                var verticalVer = InputUtil.getVertical();
-                float pose = System.Math.Max(System.Math.Abs(verticalHor), System.Math.Abs(verticalVer));
+                var horizontal = InputUtil.getHorizontal();
+                var vertical = InputUtil.getVertical();
+                float pose = System.Math.Max(System.Math.Abs(horizontal), System.Math.Abs(vertical));
                 if (moveType != MoveType.RUN)
                 {
                     pose = System.Math.Min(pose, 0.8f);

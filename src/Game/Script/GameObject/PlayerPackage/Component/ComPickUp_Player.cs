@@ -74,18 +74,18 @@ namespace Game.Script.GameObject.PlayerPackage.Component
         protected override void pickUpDeal(RaycastHit info)
         {
             BasePickUp pickUpComponent = info.transform.GetComponent<BasePickUp>();
-            var instance = gameManager.UiManager.getInGameUI();
+            var inGameUI = gameManager.UiManager.getInGameUI();
             if (pickUpComponent.canPickUp(host))
             {
                 if (pickUpComponent is BaseVehiclePickUp)
                 {
-                    instance.tip.setEnterVehicleTip(pickUpComponent.getCanPickDes(host));
+                    inGameUI.tip.setEnterVehicleTip(pickUpComponent.getCanPickDes(host));
                 }
                 else
                 {
                     if (pickUpComponent is BaseGunPickUp || pickUpComponent is BaseEnergyPickUp)
                     {
-                        instance.tip.setPickTip(pickUpComponent.getCanPickDes(host));    
+                        inGameUI.tip.setPickTip(pickUpComponent.getCanPickDes(host));    
                     }
                 }
 
@@ -97,7 +97,7 @@ namespace Game.Script.GameObject.PlayerPackage.Component
                     {
                         case PickUpType.WaitOpBar:
                         {
-                            bool tipComplete = instance.tip.updateOpBar();
+                            bool tipComplete = inGameUI.tip.updateOpBar();
                             if (tipComplete)
                             {
                                 pickUpSth(info);
@@ -117,16 +117,16 @@ namespace Game.Script.GameObject.PlayerPackage.Component
             {
                 if (gameManager.isInGame())
                 {
-                    instance.tip.setTip(pickUpComponent.getCanNotPickDes(host));
+                    inGameUI.tip.setTip(pickUpComponent.getCanNotPickDes(host));
                 }
             }
         }
 
         private void pickUpSth(RaycastHit info)
         {
-            UnityEngine.GameObject weaponObject = (info.transform).gameObject;
-            BasePickUp pickUpInterface = weaponObject.GetComponent<BasePickUp>();
-            pickUpInterface.bePickup(host);
+            UnityEngine.GameObject pickUpObject = info.transform.gameObject;
+            BasePickUp pickUpComponent = pickUpObject.GetComponent<BasePickUp>();
+            pickUpComponent.bePickup(host);
         }
 
         public override void init()

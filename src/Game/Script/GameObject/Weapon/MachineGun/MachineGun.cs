@@ -6,7 +6,7 @@ namespace Game.Script.GameObject.Weapon.MachineGun
     /// </summary>
     public abstract class MachineGun : GunWeapon
     {
-        private int i;
+        private int shootSpeedCache;
 
         public override void mouseLeftUp()
         {
@@ -28,10 +28,10 @@ namespace Game.Script.GameObject.Weapon.MachineGun
         {
             // The counter is not reset on release, so a partial count carries over into the next
             // burst.
-            i++;
-            if (i > shootSpeed)
+            shootSpeedCache++;
+            if (shootSpeedCache > shootSpeed)
             {
-                i = 0;
+                shootSpeedCache = 0;
                 fire();
             }
 

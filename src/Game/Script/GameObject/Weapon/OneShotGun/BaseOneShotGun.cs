@@ -6,7 +6,7 @@ namespace Game.Script.GameObject.Weapon.OneShotGun
     /// </summary>
     public abstract class BaseOneShotGun : GunWeapon
     {
-        private int i;
+        private int shootSpeedCache;
         private bool canShoot = true;
 
         /// <summary>
@@ -36,10 +36,10 @@ namespace Game.Script.GameObject.Weapon.OneShotGun
             {
                 // The cooldown counts only while locked; after shootSpeed + 1 loop calls the gun
                 // can fire again.
-                i++;
-                if (i > shootSpeed)
+                shootSpeedCache++;
+                if (shootSpeedCache > shootSpeed)
                 {
-                    i = 0;
+                    shootSpeedCache = 0;
                     canShoot = true;
                     return;
                 }

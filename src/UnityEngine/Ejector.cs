@@ -1,5 +1,6 @@
 using Asserts.scripts.gameScript.gameObject;
 using DG.Tweening;
+using Game.Script.Config;
 using Game.Script.GameObject.Weapon;
 using UnityEngine;
 using RenteTec.extension;
@@ -41,7 +42,7 @@ namespace UnityEngine
         
         public override void mouseLeftUp()
         {
-            host.stopShootAnime(1);
+            host.stopShootAnime(WeaponType.MACHINEGUN);
             // On release, range and energy fall to 0 over one second. The effect is hidden only
             // when the range tween finishes; a new press within that second stops both tweens.
             rangeTween = DOTween.To(() => currentRange, value => currentRange = value, 0, 1)
@@ -79,7 +80,7 @@ namespace UnityEngine
                 currentEnergy += 0.05f;
             }
 
-            host.playShootAnime(1);
+            host.playShootAnime(WeaponType.MACHINEGUN);
             effect.active = true;
         }
 

@@ -56,9 +56,7 @@ namespace Game.Script.GameObject.Weapon
             // Higher weapon level refills faster, e.g. heal 0.2 at level 5 gives 0.2 + 1 = 1.2 per
             // tick.
             currentEnergy += energyHeal + weapon.level / 5f;
-            // The cap is the literal 100, not maxEnergy, so changing maxEnergy alone would not
-            // change the cap.
-            if (currentEnergy > 100) currentEnergy = 100;
+            if (currentEnergy > maxEnergy) currentEnergy = maxEnergy;
         }
 
         /// <summary>

@@ -31,9 +31,9 @@ namespace Game.Script.GameObject.PlayerPackage.Component
         {
             Ray ray = player.comCamera.cameraForwardCenterRay;
             RaycastHit itemInfo;
-            // Reach is 10 units. Layer 2 is excluded and triggers are included so that pickup
-            // trigger volumes register.
-            if (Physics.Raycast(ray, out itemInfo, 10, ~(1 << 2), QueryTriggerInteraction.Collide))
+            // Reach is 10 units. The Ignore Raycast layer is excluded and triggers are included so
+            // that pickup trigger volumes register.
+            if (Physics.Raycast(ray, out itemInfo, 10, Physics.DefaultRaycastLayers, QueryTriggerInteraction.Collide))
             {
                 Vector3 hitPoint = itemInfo.point;
                 if (itemInfo.transform.CompareTag(Tag.GROUND_ENERGY) || itemInfo.transform.CompareTag(Tag.GROUND_WEAPON) || itemInfo.transform.CompareTag(Tag.Car))

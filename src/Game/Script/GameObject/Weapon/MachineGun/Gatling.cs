@@ -1,4 +1,5 @@
 using DG.Tweening;
+using Game.Script.Config;
 using UnityEngine;
 
 namespace Game.Script.GameObject.Weapon.MachineGun
@@ -38,7 +39,7 @@ namespace Game.Script.GameObject.Weapon.MachineGun
             else
             {
                 host.comSound.playSoundOnce("gatlinLoad");
-                host.stopShootAnime(1);
+                host.stopShootAnime(WeaponType.MACHINEGUN);
             }
             // smoke is found in enterWeapon, so this requires enterWeapon to have run first.
             smoke.active = true;

@@ -1,3 +1,4 @@
+using Game.Script.Config;
 
 namespace Game.Script.GameObject.Weapon.MachineGun
 {
@@ -11,7 +12,7 @@ namespace Game.Script.GameObject.Weapon.MachineGun
         public override void mouseLeftUp()
         {
             base.mouseLeftUp();
-            host.stopShootAnime(1);
+            host.stopShootAnime(WeaponType.MACHINEGUN);
         }
 
         public override void mouseRightIn()
@@ -36,7 +37,7 @@ namespace Game.Script.GameObject.Weapon.MachineGun
             }
 
             // The shoot animation plays on every held call, not only on the calls that fire.
-            host.playShootAnime(1);
+            host.playShootAnime(WeaponType.MACHINEGUN);
         }
 
         public override void loop()

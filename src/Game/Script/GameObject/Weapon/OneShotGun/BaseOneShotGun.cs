@@ -1,3 +1,4 @@
+using Game.Script.Config;
 
 namespace Game.Script.GameObject.Weapon.OneShotGun
 {
@@ -19,7 +20,7 @@ namespace Game.Script.GameObject.Weapon.OneShotGun
             {
                 canShoot = false;
                 fire();
-                host.playShootAnime(3);
+                host.playShootAnime(WeaponType.ONESHOT);
             }
         }
 

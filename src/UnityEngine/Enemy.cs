@@ -105,10 +105,10 @@ namespace UnityEngine
             // Random.Range with ints is max-exclusive, so two or three weapons are drawn, with
             // repeats allowed. The array entries are added directly, not copied.
             BaseWeapon[] weapons = gameManager.DataManager.allEnemyUsedWeapon_raceMode;
-            int count =  (int) Random.Range(2, 4);
+            int count = Random.Range(2, 4);
             while (count-- > 0)
             {
-                var index = (int)Random.Range(0, weapons.Length);
+                var index = Random.Range(0, weapons.Length);
                 comWeapon.addWeapon(weapons[index]);
             }
         }
@@ -199,8 +199,7 @@ namespace UnityEngine
 
         public void runToPlayer()
         {
-            var target1 = gameManager.PlayerManager.player.transform.position;
-            runToTarget(target1);
+            runToTarget(gameManager.PlayerManager.player.transform.position);
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace UnityEngine{
             var gameObject = GameObject.Find("EditorOnly");
             if (gameObject)
             {
-                Object.Destroy(gameObject.gameObject);
+                Object.Destroy(gameObject);
             }
         }
         

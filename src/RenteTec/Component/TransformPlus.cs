@@ -18,10 +18,7 @@ namespace RenteTec.component
             {
                 // The delta is target minus current and is applied through Rotate in local space.
                 // For example, a current 30 and target 90 give 60, which turns to 90.
-                var v = value - localRY;
-                var v3 = new Vector3();
-                v3.y = v;
-                transform.Rotate(v3);
+                transform.Rotate(new Vector3(0, value - localRY, 0));
             }
         }
         public float localRX
@@ -29,10 +26,7 @@ namespace RenteTec.component
             get => transform.localEulerAngles.x;
             set
             {
-                var v = value - localRX;
-                var v3 = new Vector3();
-                v3.x = v;
-                transform.Rotate(v3);
+                transform.Rotate(new Vector3(value - localRX, 0, 0));
             }
         }
         public float localRZ
@@ -40,10 +34,7 @@ namespace RenteTec.component
             get => transform.localEulerAngles.z;
             set
             {
-                var v = value - localRZ;
-                var v3 = new Vector3();
-                v3.z = v;
-                transform.Rotate(v3);
+                transform.Rotate(new Vector3(0, 0, value - localRZ));
             }
         }
 

@@ -12,8 +12,7 @@ namespace RenteTec.@extension
         public static bool currentAnimeNameIs(this Animator animator,string animeName,string layerName)
         {
             int layerIdx=animator.GetLayerIndex(layerName);
-            bool b= animator.GetCurrentAnimatorStateInfo(layerIdx).IsName(animeName);
-            return b;
+            return animator.GetCurrentAnimatorStateInfo(layerIdx).IsName(animeName);
 
         }
     }

@@ -25,7 +25,7 @@ namespace RenteTec.@extension
                 Debug.Break();
             }
 
-            return component.gameObject.GetComponent<T>();
+            return find;
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace RenteTec.@extension{
                 Debug.Break();
             }
 
-            return gameObject.GetComponent<T>();
+            return find;
         }
 
         public static TransformPlus getTransformPlus(this GameObject gameObject)

@@ -27,7 +27,7 @@ namespace RenteTec.inherit{
         {   
             // GetComponents also returns this component itself, so its init runs here as well.
             // Calling this twice adds duplicates to both lists.
-            var componentsArray = (BaseComponent[])this.GetComponents<BaseComponent>();
+            var componentsArray = this.GetComponents<BaseComponent>();
             componentsArray.ToList().ForEach(c =>
             {
                 c.init();

@@ -40,7 +40,7 @@ namespace Game.Script.Manager
             // typed at once.
             if (canUseConsole && Input.GetKeyDown(KeyCode.Tab))
             {
-                if (console.gameObject.activeSelf == true)
+                if (console.gameObject.activeSelf)
                     console.gameObject.SetActive(false);
                 else
                 {
@@ -62,7 +62,7 @@ namespace Game.Script.Manager
                     i => Vector3.Distance(i.transform.position,
                              gameManager.PlayerManager.player.transform.position) < 200).Count;
                 // If restEnemy is 0 the float division gives Infinity or NaN rather than throwing.
-                Debug.Log(count+" "+gameManager.EnemyManager.restEnemy+ " "+(float) count/(float) gameManager.EnemyManager.restEnemy);
+                Debug.Log(count+" "+gameManager.EnemyManager.restEnemy+ " "+(float) count/gameManager.EnemyManager.restEnemy);
             }
         }
 

@@ -184,7 +184,7 @@ namespace Game.Script.Manager
             targetEnemy.name = generateEnemyName();
             enemys.Add(targetEnemy.transform);
             targetEnemy.init(difficult, enemyType, hp, autoInitWeapon, enemyTarget, needName);
-            return targetEnemy.GetComponent<Enemy>();
+            return targetEnemy;
         }
 
         private string generateEnemyName()

@@ -21,8 +21,7 @@ namespace Game.Script.UI
 
         public void setTip(string killName)
         {
-            var s = string.Format("你击倒了{0}", killName);
-            tip.text = s;
+            tip.text = string.Format("你击倒了{0}", killName);
 
             // Text stays for 3 seconds, then fades over 3 more; color and text are reset so the
             // next notice shows in white.

@@ -18,8 +18,8 @@ namespace Game.Script.UI.Debug {
         private DebugManager DebugManager => gameManager.DebugManager;
 
         public override void init() {
-            this.recordRoot = this.transform.getChildByName("history")!.transform;
-            this.input = this.transform.getChildByName("input")!.GetComponent<InputField>();
+            this.recordRoot = this.transform.getChildByName("history");
+            this.input = this.transform.getChildByName("input").GetComponent<InputField>();
 
             // Each submitted line runs as a command, and its record is inserted at the front so
             // the newest shows first.
@@ -27,7 +27,6 @@ namespace Game.Script.UI.Debug {
                 var result = this.gameManager.DebugManager.executeCommand(str);
                 this.records.Insert(0, new DebugRecord(str, result));
                 this.updateHistory();
-                return;
             });
         }
 
@@ -46,8 +45,8 @@ namespace Game.Script.UI.Debug {
                 recordRes.transform.localScale = Vector3.one;
                 var record = this.records[i];
 
-                var code = recordRes.transform.getChildByName("code")!.GetComponent<Text>();
-                var result = recordRes.transform.getChildByName("result")!.GetComponent<Text>();
+                var code = recordRes.transform.getChildByName("code").GetComponent<Text>();
+                var result = recordRes.transform.getChildByName("result").GetComponent<Text>();
                 code.text = record.code;
                 result.text = record.result ? "success" : "failed";
 

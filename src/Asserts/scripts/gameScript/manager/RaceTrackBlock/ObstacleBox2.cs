@@ -23,7 +23,7 @@ namespace Asserts.scripts.gameScript.manager.RaceTrackBlock {
             for (int i = 0; (++i) <= length;) {
                 // Props do not break on hitting the player. They use gravity, keep their own
                 // layer, are non-kinematic and are scaled to twice their size.
-                var nextBox = createSimpleBlock(obstacles[obstacleIndex]!, false, true, true, false, allBlocks);
+                var nextBox = createSimpleBlock(obstacles[obstacleIndex], false, true, true, false, allBlocks);
                 nextBox.transform.position += Vector3.up * height * i;
                 nextBox.transform.localScale *= 2f;
             }

@@ -24,7 +24,7 @@ namespace Asserts.scripts.gameScript.manager.RaceTrackBlock {
             for (int i = 0; (++i) <= length;) {
                 // Uses the same settings as ObstacleBox2, but the prop is scaled to four times its
                 // size.
-                var nextBox = createSimpleBlock(obstacles[obstacleIndex]!, false, true, true, false, allBlocks);
+                var nextBox = createSimpleBlock(obstacles[obstacleIndex], false, true, true, false, allBlocks);
                 nextBox.transform.position += Vector3.up * height * i;
                 nextBox.transform.localScale *= 4f;
             }

@@ -55,7 +55,6 @@ namespace Game.Script.GameObject.PlayerPackage.Component
         public override void gunHitDeal(RaycastHit info, GunWeapon currentWeapon)
         {
             string itemTag = info.transform.tag;
-            int layer = info.transform.gameObject.layer;
             if (itemTag == Tag.ENEMY)
             {
                 info.collider.gameObject.GetComponent<Enemy>().damage(currentWeapon);

@@ -20,7 +20,7 @@ namespace Game.Script.GameObject.PlayerPackage.Component
         public int   maxHP = 100;
 
         public double HPPercent {
-            get => (double) currentHP / (double) maxHP;
+            get => (double) currentHP / maxHP;
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace Game.Script.GameObject.PlayerPackage.Component
             // Melee weapons kill outright without touching currentHP, so deadListener does not
             // fire on that path unless HP was already zero.
             if (currentWeapon is BaseCombatWeapon)
-                host.dead(DeadType.Combat, (BaseCombatWeapon) currentWeapon);
+                host.dead(DeadType.Combat, currentWeapon);
             else
             {
                 // Damage is attack + 2*(level-1); e.g. attack 20 at level 3 removes 24 HP.

@@ -23,8 +23,7 @@ namespace Game.Script.GameObject.PlayerPackage.Component
             get {
                 // Ratio of current vertical speed to jump speed; it is -1 right after jump() and
                 // rises as gravity acts. jumpSpeed of zero divides by zero.
-                var pose = aSpeed * 100 / jumpSpeed;
-                return pose;
+                return aSpeed * 100 / jumpSpeed;
             }
         }
 

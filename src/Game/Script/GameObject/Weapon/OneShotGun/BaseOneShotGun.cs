@@ -16,7 +16,7 @@ namespace Game.Script.GameObject.Weapon.OneShotGun
         /// </summary>
         public override void mouseLeftDown()
         {
-            if (canShoot == true)
+            if (canShoot)
             {
                 canShoot = false;
                 fire();

@@ -64,9 +64,13 @@ namespace Tests
             Do("wait 30");
             var a = Manager.EnemyManager.createGroundEnemy(new Vector3(300, 0, 300));
             var b = Manager.EnemyManager.createGroundEnemy(new Vector3(300, 0, 320));
-            Do("wait 600");
+            var screen = Do("wait 600");
             Assert.True(a.target == b || b.target == a);
             Assert.True(a.comHealth.currentHP < 60 || b.comHealth.currentHP < 60);
+            for (var n = 0; n < 100 && !a.isDead && !b.isDead; n++) screen += Do("wait 50");
+            var (killer, victim) = a.isDead ? (b, a) : (a, b);
+            Assert.Equal((1, 0), (killer.comStatus.killCount, victim.comStatus.killCount));
+            Assert.Contains(killer.showName + "用镭射枪击倒了" + victim.showName + "\n", screen);
         }
 
         [Fact]
@@ -124,7 +128,7 @@ namespace Tests
             Do("wait 300");
             KillLanded();
             var screen = Do("wait 1");
-            Assert.Contains("大吉大利，今晚吃鸡!\n", screen);
+            Assert.Contains("大吉大利，今晚吃鸡!\n排名1\n", screen);
             Assert.Contains("\n玩家\n10\n", screen);
             Assert.Contains("秒\n0%\n", screen);
             Assert.Equal(10, screen.Split('\n').Count(l => l.EndsWith("%")));

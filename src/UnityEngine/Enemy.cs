@@ -103,13 +103,14 @@ namespace UnityEngine
         private void initWeapon()
         {
             // Random.Range with ints is max-exclusive, so two or three weapons are drawn, with
-            // repeats allowed. The array entries are added directly, not copied.
+            // repeats allowed. Each drawn entry is a new object of that entry's type, so every
+            // enemy holds weapons of its own.
             BaseWeapon[] weapons = gameManager.DataManager.allEnemyUsedWeapon_raceMode;
             int count = Random.Range(2, 4);
             while (count-- > 0)
             {
                 var index = Random.Range(0, weapons.Length);
-                comWeapon.addWeapon(weapons[index]);
+                comWeapon.addWeapon((BaseWeapon) Activator.CreateInstance(weapons[index].GetType()));
             }
         }
 

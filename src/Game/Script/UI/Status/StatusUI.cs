@@ -50,7 +50,7 @@ namespace Game.Script.UI.Status
                 int showItemCount = Math.Min(showRecordCount, allGroundEntity.Count);
                 // Sorts the shared entity list in place by ascending rank, so rank 1 comes first.
                 allGroundEntity.Sort(( o1,  o2) => o1.comStatus.rank-o2.comStatus.rank);
-                rank.text = "排名" + playerStatus.rank;
+                rank.text = "排名" + (playerStatus.rank + 1);
                 for (var i = 0; i < showItemCount; i++)
                 {
                     var item = ResourceUtil.initPrefab(Path.UI_ITEM + "oneStatusRecord");
